@@ -50,9 +50,11 @@ public class karakterIslem : MonoBehaviour {
 		kamerablurfilter = kamera.GetComponent<CameraFilterPack_Blur_Steam>();
 		spotkirmizi = spotl.GetComponent<Light>().color;
 		pointkirmizi = pointl.GetComponent<Light>().color;
+		loadyap();
 		spawn.GetComponent<Spawn>().spawnla(hangiresim);
 		cigliks.clip = ciglik;
 		anahtarui ();
+		StartCoroutine(otokayit());
 	}
 	
 	void Update () {
