@@ -5,7 +5,6 @@ public class tuzak : MonoBehaviour {
     public GameObject TrapObject1;
     public GameObject TrapObject3;
     public GameObject TrapObject2;
-    GameObject k2;
 
 	void Start () {
 	
@@ -39,7 +38,7 @@ public class tuzak : MonoBehaviour {
     }
 
 	IEnumerator zamanla(int s){
-		
+		GameObject k2 = null;
 		if (s == 1){
 			k2 = TrapObject1;
 		}else if (s == 2){
